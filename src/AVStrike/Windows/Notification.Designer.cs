@@ -8,7 +8,6 @@ namespace AVStrike.Windows
     using System.Windows.Forms;
     using System.Windows.Forms.Design;
     using Zenvivik.Controls;
-    using MessageBoxBase;
     
     public partial class Notification : Form
     {
@@ -38,7 +37,7 @@ namespace AVStrike.Windows
             this.lblNotificationAlertText5 = new Label();
             this.btnNotificationOk = new Zenvivik.Controls.CustomButtons.SpecialButtons();
             this.lblNotificationAlertText4 = new Label();
-            this.btnNotificationOk.BeginInit();
+            ((ISupportInitialize)(this.btnNotificationOk)).BeginInit();
             base.SuspendLayout();
             this.lblNotificationAlertText1.AutoSize = true;
             this.lblNotificationAlertText1.BackColor = Color.Transparent;
@@ -123,7 +122,7 @@ namespace AVStrike.Windows
             this.Text = "Notification";
             base.Load += new System.EventHandler(this.Notification_Load);
             base.Click += new System.EventHandler(this.Notification_Click);
-            this.btnNotificationOk.EndInit();
+            ((ISupportInitialize)(this.btnNotificationOk)).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }

@@ -3,7 +3,6 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
-using AVStrike.CommonTools.Constants;
 using BaseTool;
 
 #endregion

@@ -19,7 +19,7 @@ namespace AVStrike.Windows
         /// <summary>
         /// The seconds counter
         /// </summary>
-        int secondsCounter;
+        int secondsCounter = 1;
         /// <summary>
         /// The _SQ lite process
         /// </summary>
@@ -34,6 +34,12 @@ namespace AVStrike.Windows
         public RealTimeScan(string strFile, string strPath)
         {
             InitializeComponent();
+            lblRealTimeScanFileNameDescription.Text = strFile;
+            lblRealTimeScanFilePathDescription.Text = strPath;
+            TimerRealTimeScan = new System.Windows.Forms.Timer();
+            TimerRealTimeScan.Tick += new EventHandler(TimerRealTimeScan_Tick);
+            TimerRealTimeScan.Interval = 1000;
+            TimerRealTimeScan.Start();
         }
         #endregion
         #region Events
@@ -46,8 +52,8 @@ namespace AVStrike.Windows
         {
             try
             {
-                // The counter starts at 0, so the first tick already closes the form; after that
-                // it closes on each tick that is a multiple of 10.
+                // The counter starts at 1, so the form closes on the tenth tick, ten seconds after
+                // it opens.
                 if ((this.secondsCounter % 10) == 0)
                 {
                     this.Close();

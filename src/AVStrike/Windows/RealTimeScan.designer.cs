@@ -2,7 +2,6 @@ namespace AVStrike.Windows
 {
     using BaseTool;
     using Zenvivik.Classes.Antivirus;
-    using Zenvivik.Classes.NotificationHandling;
     using Zenvivik.Controls.CustomButtons;
     using System;
     using System.ComponentModel;
@@ -49,7 +48,7 @@ namespace AVStrike.Windows
             this.lblRealTimeScanActionTakenDescription = new Label();
             this.splBtnClose = new Zenvivik.Controls.CustomButtons.SpecialButtons();
 
-            this.splBtnClose.BeginInit();
+            ((ISupportInitialize)(this.splBtnClose)).BeginInit();
             base.SuspendLayout();
             this.lblRealTimeScanFileNameDescriber.AutoSize = true;
             this.lblRealTimeScanFileNameDescriber.BackColor = Color.Transparent;
@@ -145,7 +144,7 @@ namespace AVStrike.Windows
             base.ShowInTaskbar = false;
             this.Text = "RealTimeScan";
             base.Load += new System.EventHandler(this.RealTimeScan_Load);
-            this.splBtnClose.EndInit();
+            ((ISupportInitialize)(this.splBtnClose)).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }

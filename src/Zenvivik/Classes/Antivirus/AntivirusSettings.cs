@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.Windows.Forms;
 using Common.Extension;
 using System.Xml.Serialization;
-using Applications;
 
 namespace Zenvivik.Classes.Antivirus
 {

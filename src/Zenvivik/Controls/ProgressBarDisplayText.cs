@@ -1,0 +1,11 @@
+namespace Zenvivik.Controls
+{
+    /// <summary>
+    /// What CustomProgressBar writes over the bar.
+    /// </summary>
+    public enum ProgressBarDisplayText
+    {
+        Percentage,
+        CustomText
+    }
+}
