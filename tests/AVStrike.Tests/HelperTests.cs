@@ -39,21 +39,19 @@ namespace AVStrike.Tests
         public void WatcherRaisesProcessCreatedForANewProcess()
         {
             List<WMI.Win32.Process> created = new List<WMI.Win32.Process>();
+            Func<bool> sleepSeen = () => { lock (created) return created.Any(p => p.Name == "sleep" && p.ExecutablePath == "/usr/bin/sleep"); };
             ProcessWatcher watcher = new ProcessWatcher();
             watcher.ProcessCreated += proc => { lock (created) created.Add(proc); };
             watcher.Start();
-            using (Process sleep = Process.Start("sleep", "5"))
+            using (Process.Start("sleep", "5"))
             {
-                for (int i = 0; i < 50 && !created.Any(p => p.ExecutablePath == "/usr/bin/sleep"); i++)
+                for (int i = 0; i < 50 && !sleepSeen(); i++)
                 {
                     Thread.Sleep(100);
                 }
-                watcher.Stop();
             }
-            lock (created)
-            {
-                Assert.Contains(created, p => p.Name == "sleep" && p.ExecutablePath == "/usr/bin/sleep");
-            }
+            watcher.Stop();
+            Assert.True(sleepSeen());
         }
 
         [Fact]
