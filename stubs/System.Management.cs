@@ -106,9 +106,10 @@ namespace System.Management
                 {
                     foreach (Diagnostics.Process process in Diagnostics.Process.GetProcesses())
                     {
-                        if (known.Add(process.Id) && EventArrived != null)
+                        ManagementBaseObject creation = known.Add(process.Id) ? CreationEvent(process) : null;
+                        if (creation != null && EventArrived != null)
                         {
-                            EventArrived(this, new EventArrivedEventArgs(CreationEvent(process)));
+                            EventArrived(this, new EventArrivedEventArgs(creation));
                         }
                     }
                 }
@@ -122,9 +123,13 @@ namespace System.Management
             stopped.Set();
         }
 
+        /// <summary>
+        /// Builds the creation event of a process, or returns null where it has ended before its name is read.
+        /// </summary>
         private static ManagementBaseObject CreationEvent(Diagnostics.Process process)
         {
             string path = null;
+            string name;
             try
             {
                 path = process.MainModule.FileName;
@@ -133,8 +138,16 @@ namespace System.Management
             {
                 // A process that has ended, or that belongs to another user, keeps no readable path.
             }
+            try
+            {
+                name = path != null ? Path.GetFileName(path) : process.ProcessName;
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
             Dictionary<string, object> win32Process = new Dictionary<string, object>();
-            win32Process["Name"] = path != null ? Path.GetFileName(path) : process.ProcessName;
+            win32Process["Name"] = name;
             win32Process["ProcessId"] = (uint)process.Id;
             win32Process["ExecutablePath"] = path;
             Dictionary<string, object> creation = new Dictionary<string, object>();
