@@ -106,8 +106,8 @@ namespace System.Management
                 {
                     foreach (Diagnostics.Process process in Diagnostics.Process.GetProcesses())
                     {
-                        ManagementBaseObject creation = known.Add(process.Id) ? CreationEvent(process) : null;
-                        if (creation != null && EventArrived != null)
+                        ManagementBaseObject creation = known.Add(process.Id) && EventArrived != null ? CreationEvent(process) : null;
+                        if (creation != null)
                         {
                             EventArrived(this, new EventArrivedEventArgs(creation));
                         }
