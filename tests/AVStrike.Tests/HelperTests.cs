@@ -126,9 +126,28 @@ namespace AVStrike.Tests
             Assert.False(File.Exists(Path.Combine(folder, "b")));
             quarantine.RemoveFromQuarantine(Path.Combine(folder, "copy"));
             Assert.False(File.Exists(Path.Combine(folder, "copy")));
-            quarantine.DeleteFromQuarantine(folder);
-            Assert.Empty(Directory.GetFiles(folder));
+            // A file that cannot be deleted, the first one listed, leaves the others to be deleted.
+            File.WriteAllText(Path.Combine(folder, "c"), "c");
+            string locked = new DirectoryInfo(folder).GetFiles()[0].FullName;
+            Chattr("+i", locked);
+            try
+            {
+                quarantine.DeleteFromQuarantine(folder);
+                Assert.Equal(new[] { locked }, Directory.GetFiles(folder));
+            }
+            finally
+            {
+                Chattr("-i", locked);
+            }
             Assert.True(Directory.Exists(Path.Combine(folder, "sub")));
+        }
+
+        private static void Chattr(string flag, string file)
+        {
+            using (Process chattr = Process.Start("chattr", flag + " " + file))
+            {
+                chattr.WaitForExit();
+            }
         }
 
         [Fact]
@@ -171,6 +190,12 @@ namespace AVStrike.Tests
             Assert.Equal(Application.ExecutablePath, saved.ApplicationName);
             Assert.Equal("/scan", saved.Parameters);
             Assert.Equal(7, saved.Triggers.Count);
+
+            // A restart takes the saved name, so the earlier run's task is still listed.
+            Properties.Settings.Default.Reload();
+            typeof(ScanScheduleLogic).TypeInitializer.Invoke(null, null);
+            Assert.Equal(name, ScanScheduleLogic.strSetTaskName);
+            Assert.Single(ScanScheduleLogic.List());
 
             ScanScheduleLogic.Delete(name);
             Assert.Null(ScanScheduleLogic.Open(name));

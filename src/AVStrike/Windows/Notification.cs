@@ -16,15 +16,17 @@ namespace AVStrike.Windows
         #region Constrcutor
 
         /// <summary>
-        /// Starts a one-second timer as soon as the form is built. Any failure during setup is
-        /// logged, not thrown, so the caller still gets a form.
+        /// Starts a one-second timer as soon as the form is built; it sits in components, so
+        /// disposing the closed form stops it. Any failure during setup is logged, not thrown, so
+        /// the caller still gets a form.
         /// </summary>
         public Notification()
         {
             try
             {                
                 InitializeComponent();
-                TimerRealTimeScan = new System.Windows.Forms.Timer();
+                components = new System.ComponentModel.Container();
+                TimerRealTimeScan = new System.Windows.Forms.Timer(components);
                 TimerRealTimeScan.Tick += new EventHandler(TimerRealTimeScan_Tick);
                 TimerRealTimeScan.Interval = 1000;
                 TimerRealTimeScan.Start();

@@ -36,7 +36,8 @@ namespace AVStrike.Windows
             InitializeComponent();
             lblRealTimeScanFileNameDescription.Text = strFile;
             lblRealTimeScanFilePathDescription.Text = strPath;
-            TimerRealTimeScan = new System.Windows.Forms.Timer();
+            components = new System.ComponentModel.Container();
+            TimerRealTimeScan = new System.Windows.Forms.Timer(components);
             TimerRealTimeScan.Tick += new EventHandler(TimerRealTimeScan_Tick);
             TimerRealTimeScan.Interval = 1000;
             TimerRealTimeScan.Start();

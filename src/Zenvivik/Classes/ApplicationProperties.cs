@@ -38,6 +38,7 @@ namespace Zenvivik.Classes
                     // false means no exception is raised when the value is already absent.
                     prgKey.DeleteValue(Application.ProductName, false);
                 }
+                prgKey.Close();
             }
             catch (Exception ex)
             {
@@ -94,9 +95,11 @@ namespace Zenvivik.Classes
                 
                 // FileShare.Read lets others read during hashing, but opening fails if another
                 // process holds the file for writing.
-                FileStream fs = new FileStream(strFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-                md5.ComputeHash(fs);
-                fs.Close();
+                // The using block closes the file even when reading it fails.
+                using (FileStream fs = new FileStream(strFilePath, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    md5.ComputeHash(fs);
+                }
                 Byte[] hash = md5.Hash;
                 
                 for (int i = 0; i < hash.Length; i++)

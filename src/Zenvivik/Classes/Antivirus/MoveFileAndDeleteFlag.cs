@@ -32,14 +32,18 @@ namespace Zenvivik.Classes.Antivirus
                 catch (Exception ex)
                 {
                     // Only an IOException, such as a locked file, is scheduled for reboot
-                    // deletion. Other errors are dropped without logging.
+                    // deletion. Other errors, such as a denied access, are logged.
                     if (ex is IOException)
                     {
-                        CheckForRebootFile(fi.ToString());
+                        CheckForRebootFile(fi.FullName);
                     }
-                    // Any failure stops the loop, so files after the failing one stay in the
-                    // folder.
-                    break;
+                    else
+                    {
+                        ErrorLog.CreateLogFile("MoveFileAndDeleteFlag-DeleteFromQuarantine" + ex.Message);
+                    }
+                    // A failure does not stop the loop, so the files after the failing one are
+                    // still deleted.
+                    continue;
                 }
             }
         }
@@ -49,7 +53,7 @@ namespace Zenvivik.Classes.Antivirus
             try
             {
                 // File.Delete does not throw for a missing file. An access error is not an
-                // IOException and is swallowed here.
+                // IOException and is logged here.
                 File.Delete(strFileName);
             }
             catch (Exception ex)
@@ -57,6 +61,10 @@ namespace Zenvivik.Classes.Antivirus
                 if (ex is IOException)
                 {
                     CheckForRebootFile(strFileName);
+                }
+                else
+                {
+                    ErrorLog.CreateLogFile("MoveFileAndDeleteFlag-RemoveFromQuarantine" + ex.Message);
                 }
             }
         }

@@ -11,10 +11,12 @@ namespace Zenvivik.Classes.TaskScheduler
         #region PROPERTIES
 
 		/// <summary>
-		/// Evaluated once per process start with a fresh GUID, so the name differs on every run.
-		/// Create persists it in AntTaskId so a later run can find its task.
+		/// Evaluated once per process start. Create persists the name in AntTaskId, and a later run
+		/// takes it from there to find its task; only when none is saved is a fresh GUID used.
 		/// </summary>
-		public static string strSetTaskName = string.Format("{0}_scan_{1}", Application.ProductName, Guid.NewGuid().ToString());
+		public static string strSetTaskName = string.IsNullOrEmpty(AVStrike.Properties.Settings.Default.AntTaskId)
+			? string.Format("{0}_scan_{1}", Application.ProductName, Guid.NewGuid().ToString())
+			: AVStrike.Properties.Settings.Default.AntTaskId;
 
         #endregion
 
@@ -31,7 +33,7 @@ namespace Zenvivik.Classes.TaskScheduler
                 foreach (string str in list)
                 {
                     // Case-insensitive substring match. It finds only tasks whose name contains
-                    // this run's name.
+                    // the saved task name.
                     if (str.ToLower().Contains(strSetTaskName.ToLower()))
                     {
                         returned.Add(s.OpenTask(str));

@@ -18,6 +18,7 @@ namespace Zenvivik.Classes.WindowsOperation
             public int Attr;
         }
 
+        internal const int SE_PRIVILEGE_DISABLED = 0x00000000;
         internal const int SE_PRIVILEGE_ENABLED = 0x00000002;
         internal const int SE_PRIVILEGE_REMOVED = 0X00000004;
         internal const int TOKEN_QUERY = 0x00000008;
@@ -35,6 +36,9 @@ namespace Zenvivik.Classes.WindowsOperation
         [DllImport("advapi32.dll", SetLastError = true)]
         internal static extern bool LookupPrivilegeValue(string host, string name, ref long pluid);
 
+        [DllImport("kernel32.dll", SetLastError = true)]
+        internal static extern bool CloseHandle(IntPtr handle);
+
         public static bool SetPrivilege(string privilege, bool enabled)
         {
             try
@@ -45,13 +49,14 @@ namespace Zenvivik.Classes.WindowsOperation
                 // success is overwritten at each step. Only the AdjustTokenPrivileges result is
                 // returned.
                 success = OpenProcessToken(GetCurrentProcess(), TOKEN_ADJUST_PRIVILEGES | TOKEN_QUERY, ref htok);
-                // SE_PRIVILEGE_REMOVED deletes the privilege from the token, so it cannot be
-                // enabled again in this process.
-                tp.Count = 1; tp.Luid = 0; if (enabled) tp.Attr = SE_PRIVILEGE_ENABLED; else tp.Attr = SE_PRIVILEGE_REMOVED;
+                // Disabling only clears the enabled flag and keeps the privilege in the token, so
+                // it can be enabled again later in this process.
+                tp.Count = 1; tp.Luid = 0; if (enabled) tp.Attr = SE_PRIVILEGE_ENABLED; else tp.Attr = SE_PRIVILEGE_DISABLED;
                 success = LookupPrivilegeValue(null, privilege, ref tp.Luid);
                 // A true result only means the call ran. A privilege the token lacks still returns
                 // true, with ERROR_NOT_ALL_ASSIGNED as the last error.
                 success = AdjustTokenPrivileges(htok, false, ref tp, 0, IntPtr.Zero, IntPtr.Zero);
+                CloseHandle(htok);
 
                 return success;
             }

@@ -280,7 +280,10 @@ namespace Zenvivik.Controls.CustomButtons
                 {
                     // Centred with a 1-pixel downward nudge. Example: Width 100 and text width 60
                     // give x = 20.
-                    e.Graphics.DrawString(this.Caption, CaptionFont, IsActive ? new SolidBrush(CaptionColorActive) : new SolidBrush(CaptionColor), (Width - sizeF.Width) / 2, ((Height - sizeF.Height) / 2) + 1);
+                    using (SolidBrush brush = new SolidBrush(IsActive ? CaptionColorActive : CaptionColor))
+                    {
+                        e.Graphics.DrawString(this.Caption, CaptionFont, brush, (Width - sizeF.Width) / 2, ((Height - sizeF.Height) / 2) + 1);
+                    }
                 }
             }
             catch (Exception ex)

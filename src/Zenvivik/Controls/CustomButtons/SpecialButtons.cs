@@ -260,7 +260,10 @@ namespace Zenvivik.Controls.CustomButtons
                     // Centred, then one pixel lower. For example, a 100x30 button with a 40x12
                     // caption draws it at (30, 10). The active colour is used whenever IsActive is
                     // set, even when disabled.
-                    e.Graphics.DrawString(Caption, CaptionFont, IsActive ? new SolidBrush(CaptionColorActive) : new SolidBrush(CaptionColor), (Width - textSize.Width) / 2, (Height - textSize.Height) / 2 + 1.0F);
+                    using (SolidBrush brush = new SolidBrush(IsActive ? CaptionColorActive : CaptionColor))
+                    {
+                        e.Graphics.DrawString(Caption, CaptionFont, brush, (Width - textSize.Width) / 2, (Height - textSize.Height) / 2 + 1.0F);
+                    }
                 }
             }
             catch(Exception ex)

@@ -241,7 +241,10 @@ namespace Zenvivik.Controls.CustomButtons
                 // Centred with a one-pixel downward nudge. For example, an 80x24 button with a
                 // 50x10 caption draws at (15, 8). The caption colour follows IsActive only, not
                 // Enabled.
-                e.Graphics.DrawString(Caption, CaptionFont, IsActive ? new SolidBrush(CaptionColorActive) : new SolidBrush(CaptionColor), (Width - textSize.Width) / 2, (Height - textSize.Height) / 2 + 1.0F);
+                using (SolidBrush brush = new SolidBrush(IsActive ? CaptionColorActive : CaptionColor))
+                {
+                    e.Graphics.DrawString(Caption, CaptionFont, brush, (Width - textSize.Width) / 2, (Height - textSize.Height) / 2 + 1.0F);
+                }
             }
         }
 
