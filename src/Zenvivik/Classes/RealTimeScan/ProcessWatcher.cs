@@ -39,7 +39,7 @@ namespace Zenvivik.Classes.RealTimeScan
             try
             {
                 Query.QueryLanguage = "WQL";
-                Query.QueryString = string.Format(processEventQuery);
+                Query.QueryString = processEventQuery;
                 this.EventArrived += new EventArrivedEventHandler(watcher_EventArrived);
                 
             }
@@ -62,14 +62,11 @@ namespace Zenvivik.Classes.RealTimeScan
                 // below.
                 var newProcess = new Process(e.NewEvent["TargetInstance"] as ManagementBaseObject);
 
-              
-                { 
-                    // if it is an new instance event then raise the event  
-                    if (newEvent == "__InstanceCreationEvent" && ProcessCreated != null)
-                    {
-                        // Subscribers run on the WMI event thread, not the UI thread.
-                        ProcessCreated(newProcess);
-                    }
+                // if it is an new instance event then raise the event  
+                if (newEvent == "__InstanceCreationEvent" && ProcessCreated != null)
+                {
+                    // Subscribers run on the WMI event thread, not the UI thread.
+                    ProcessCreated(newProcess);
                 }
 
 
