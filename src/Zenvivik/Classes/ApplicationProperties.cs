@@ -31,7 +31,7 @@ namespace Zenvivik.Classes
                 if (blRealTimeScanOn)
                 {
                     // The value name must stay identical to the one DeleteValue removes below.
-                    prgKey.SetValue(Application.ProductName, Application.ExecutablePath.ToString());
+                    prgKey.SetValue(Application.ProductName, Application.ExecutablePath);
                 }
                 else
                 {
