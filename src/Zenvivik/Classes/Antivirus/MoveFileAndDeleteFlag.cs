@@ -43,7 +43,6 @@ namespace Zenvivik.Classes.Antivirus
                     }
                     // A failure does not stop the loop, so the files after the failing one are
                     // still deleted.
-                    continue;
                 }
             }
         }
